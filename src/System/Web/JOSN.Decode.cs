@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Collections;
+using System.Globalization;
+
+
+namespace System.Web
+{
+    public class JOSN
+    {
+        public static object Decode(string josn)
+        {
+            // Parses one value from the start of the text; anything after it is ignored.
+            object obj = ReadValue(ref josn);
+            return obj;
+        }
+
+        public static string UCodeToString(string ucodes)
+        {
+            StringBuilder sb = new StringBuilder();
+            string[] us = ucodes.Split(@"\u".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            foreach (string s in us)
+            {
+                int ud = int.Parse(s, System.Globalization.NumberStyles.HexNumber);
+                string str = Char.ConvertFromUtf32(ud);
+                sb.Append(str);
+            }
+            return sb.ToString();
+        }
+
+        //----------------------------------------------------------------------------------
+        // 获取匹配字符的索引
+        // 比如找到这个字符串的引号的反引号 "i\"i"
+        // GetEndMatchedCharIndex结果为 5
+        //----------------------------------------------------------------------------------
+        private static int GetEndMatchedCharIndex(string s, char c)
+        {
+            for (int i = 1; i < s.Length; i++)
+            {
+                if (s[i] == c)
+                {
+                    // A quote preceded by a backslash ends the string only if that backslash is
+                    // itself escaped. For "i\"i" the result is 5. At i=1 s[i-2] is never read
+                    // because the first condition already holds when s[0] is the opening quote.
+                    if (s[i - 1] != '\\' || s[i - 2] == '\\')
+                    {
+                        return i;
+                    }
+                }
+            }
+            throw new Exception("Read string value error.");
+        }
+
+        //----------------------------------------------------------------------------------
+        // 判断数组或对象后面是否还有数据值
+        //----------------------------------------------------------------------------------
+        private static bool HasMoreMembers(ref string josn)
+        {
+            josn = josn.Trim();
+            // Throws IndexOutOfRange if the text is used up, i.e. the input ended before a closing
+            // ']' or '}'.
+            if (josn[0] == ',')
+            {
+                josn = josn.Remove(0, 1);
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        //----------------------------------------------------------------------------------
+        // 读取名称
+        //----------------------------------------------------------------------------------
+        private static string ReadName(ref string josn)
+        {
+            josn = josn.Trim();
+            int i = josn.IndexOf(':');
+            if (i == -1)
+            {
+                throw new Exception("Read name error.");
+            }
+            string name = josn.Substring(0, i);
+            josn = josn.Remove(0, i + 1);
+            // Whitespace and both kinds of quotes are stripped anywhere in the name, so unquoted
+            // keys are accepted too.
+            name = System.Text.RegularExpressions.Regex.Replace(name, "[\\s\"\']", "");
+            return name;
+        }
+
+
+        //----------------------------------------------------------------------------------
+        // 解码HTML
+        //----------------------------------------------------------------------------------
+        private static string HtmlDncode(string s)
+        {
+            s = s.Replace("\\'", "\'");
+            s = s.Replace("\\\"", "\"");
+            // Escaped backslashes are restored only after the quote escapes, so "\\\"" first
+            // becomes "\\" plus a quote.
+            s = s.Replace("\\\\", "\\");
+            s = s.Replace("\\/", "/");
+            s = s.Replace("\\b", "\b");
+            s = s.Replace("\\f", "\f");
+            s = s.Replace("\\n", "\n");
+            s = s.Replace("\\r", "\r");
+            s = s.Replace("\\t", "\t");
+            for (System.Text.RegularExpressions.Match m = Regex.Match(s, @"\\u([0-9a-fA-F]{4})"); m.Success; m = m.NextMatch())
+            {
+                int ud = int.Parse(m.Groups[1].Value, System.Globalization.NumberStyles.HexNumber);
+                // Each match replaces every occurrence of the same escape at once, so repeats are
+                // handled in one pass.
+                s = s.Replace(m.Value, char.ConvertFromUtf32(ud));
+            }
+            return s;
+        }
+
+        //----------------------------------------------------------------------------------
+        // 读取值
+        //----------------------------------------------------------------------------------
+        private static object ReadValue(ref string josn)
+        {
+            josn = josn.Trim();
+            char firstChar = josn[0];
+            switch (firstChar)
+            {
+                case '\'':
+                case '"': //如果为字符串
+                    {
+                        string str = null;
+                        // Strings may use either single or double quotes; the same quote character
+                        // must close them.
+                        int i = GetEndMatchedCharIndex(josn, firstChar);
+                        str = josn.Substring(1, i - 1);
+                        josn = josn.Remove(0, i + 1);
+                        str = HtmlDncode(str);
+                        return str;
+                    }
+                case '[': //如果为数组
+                    josn = josn.Remove(0, 1);
+                    josn = josn.Trim();
+                    ArrayList al = new ArrayList();
+                    if (josn[0] != ']')
+                    {
+                        do
+                        {
+                            object va = ReadValue(ref josn);
+                            al.Add(va);
+                        }
+                        while (HasMoreMembers(ref josn));
+                    }
+                    josn = josn.Remove(0, 1);
+                    return al;
+                case '{': //如果为对象
+                    josn = josn.Remove(0, 1);
+                    josn = josn.Trim();
+                    Hashtable ht = new Hashtable();
+                    if (josn[0] != '}')
+                    {
+                        do
+                        {
+                            string na = ReadName(ref josn);
+                            object va = ReadValue(ref josn);
+                            // A repeated key makes Hashtable.Add throw.
+                            ht.Add(na, va);
+                        }
+                        while (HasMoreMembers(ref josn));
+                    }
+                    josn = josn.Remove(0, 1);
+                    return ht;
+                default:
+                    // The character class allows letters of true, false and null, so one token
+                    // covers numbers and literals; Parse then fails on mixed text such as "tn".
+                    Match m = Regex.Match(josn.ToLower(), @"^[+\-0-9truefalsn.]+");
+                    if (m.Success)
+                    {
+                        string str = m.Value;
+                        josn = josn.Remove(0, str.Length);
+                        str = str.ToLower().Trim();
+                        if (str == "true" || str == "false")
+                        {
+                            return bool.Parse(str);
+                        }
+                        if (str == "null")
+                        {
+                            return null;
+                        }
+                        if (str.Contains("."))
+                        {
+                            return Double.Parse(str);
+                        }
+                        // Numbers without a '.' must fit in an int; larger values or exponents
+                        // throw.
+                        return int.Parse(str);
+                    }
+                    throw new Exception("Parse number is error.");
+            }
+        }
+
+    }
+
+}
