@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using Obnevex.com;
+using NetStore2;
 
 namespace MivaZa
 {
@@ -312,8 +313,9 @@ namespace MivaZa
 
             try
             {
-                this.mainForm.LoadAlbums(this.Folder.BaseUser, true);
-                this.mainForm.LoadPictures(this.Folder, true);
+                this.Folder.BaseUser.LoadAlbums();
+                this.mainForm.LoadAlbums(this.Folder.BaseUser);
+                this.mainForm.LoadPictures(this.Folder);
                 this.listView1.Focus();
             }
             catch (Exception)

@@ -183,9 +183,10 @@ namespace MivaZa
             try
             {
                 client.GetHtml("http://passport.baidu.com/?logout&tpl=mn");
-                // The stored cookie string is cleared only when the logout request succeeds; the
-                // client's cookie container is left as it was.
+                // The stored cookie string and the login state are cleared only when the logout
+                // request succeeds; the client's cookie container is left as it was.
                 cookie = "";
+                IsLogin = false;
             }
             catch
             {
@@ -209,14 +210,16 @@ namespace MivaZa
             string post = string.Format("cm=1&ct=3&spAlbumName={0}&spAlbumDescri={1}&spAlbumPower={2}&fromsobar=1&bdstoken={3}", album.Name, album.Description, album.Power,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/addalbum", userDomain), post);
             ShowResult("创建相册", client.RespHtml);
+            LoadAlbums();
         }
         public void DeleteAlbum(Album album)
         {
             string post = string.Format("del=1&cm=4&ct=3&spAlbumName_o={0}&spAlbumID_o={1}&fromsobar=1&bdstoken={2}", album.Name, album.ID,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/delalpic", userDomain), post);
             ShowResult("删除相册", client.RespHtml);
+            LoadAlbums();
         }
-        void ShowResult(string action, string result)
+        internal void ShowResult(string action, string result)
         {
             // A request counts as done when the body is exactly "1" or contains a "(" later
             // followed by 成功; anything else throws, so callers never see a silent failure.
@@ -238,6 +241,28 @@ namespace MivaZa
             throw new Exception(msg);
         }
         #region Album
+        /// <summary>
+        /// The albums of the last load; the first read loads them from the service.
+        /// </summary>
+        [XmlIgnore]
+        public Album[] Albums
+        {
+            get
+            {
+                if (lastAlabums.Count == 0)
+                    LoadAlbums();
+                return GetAlbums(false, false);
+            }
+        }
+
+        /// <summary>
+        /// 从服务重新载入相册
+        /// </summary>
+        public void LoadAlbums()
+        {
+            GetAlbums(false);
+        }
+
         /// <summary>
         /// Filled only by GetAlbums(bool); GetAlbums2 does not update it.
         /// </summary>

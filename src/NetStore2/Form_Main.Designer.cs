@@ -95,7 +95,7 @@ namespace NetStore2
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.fileList1 = new FileList();
+            this.fileList1 = new MivaZa.FileList();
             this.pictureViewBox1 = new PictureViewBox();
             this.contextMenuStrip_pic.SuspendLayout();
             this.contextMenuStrip_user.SuspendLayout();
@@ -931,7 +931,7 @@ namespace NetStore2
         private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ColumnHeader columnHeader_name;
         private System.Windows.Forms.ColumnHeader columnHeader_size;
-        private FileList fileList1;
+        private MivaZa.FileList fileList1;
         private PictureViewBox pictureViewBox1;
         private System.Windows.Forms.ToolStripMenuItem refreshPicToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton toolStripButton_showOrHideUser;

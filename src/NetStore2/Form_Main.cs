@@ -6,6 +6,8 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using MivaZa;
+using View = MivaZa.View;
 
 namespace NetStore2
 {

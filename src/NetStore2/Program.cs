@@ -4,6 +4,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading;
+using MivaZa;
+using WebProxy = MivaZa.WebProxy;
 
 namespace NetStore2
 {
