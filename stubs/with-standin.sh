@@ -12,7 +12,7 @@ if ! answers; then
   started=$!
   for _ in $(seq 50); do answers && break; sleep 0.1; done
 fi
-export http_proxy="http://127.0.0.1:$port" HTTP_PROXY="http://127.0.0.1:$port" MONO_IOMAP=all
+export http_proxy="http://127.0.0.1:$port" MONO_IOMAP=all
 "$@"
 rc=$?
 [ -n "$started" ] && kill "$started"

@@ -145,6 +145,20 @@ namespace MivaZa
             BaseUser.ShowResult(actionName, client.Post(url, post + "&bdstoken=" + BaseUser.BdsToken));
         }
 
+        /// <summary>
+        /// The same album of the same user, however often the albums were loaded.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            Album album = obj as Album;
+            return album != null && album.BaseUser == BaseUser && album.ID == ID;
+        }
+
+        public override int GetHashCode()
+        {
+            return ID == null ? 0 : ID.GetHashCode();
+        }
+
         private static string Encode(string value)
         {
             return HttpUtility.UrlEncode(value, Encoding.UTF8);

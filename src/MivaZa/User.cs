@@ -210,14 +210,12 @@ namespace MivaZa
             string post = string.Format("cm=1&ct=3&spAlbumName={0}&spAlbumDescri={1}&spAlbumPower={2}&fromsobar=1&bdstoken={3}", album.Name, album.Description, album.Power,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/addalbum", userDomain), post);
             ShowResult("创建相册", client.RespHtml);
-            LoadAlbums();
         }
         public void DeleteAlbum(Album album)
         {
             string post = string.Format("del=1&cm=4&ct=3&spAlbumName_o={0}&spAlbumID_o={1}&fromsobar=1&bdstoken={2}", album.Name, album.ID,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/delalpic", userDomain), post);
             ShowResult("删除相册", client.RespHtml);
-            LoadAlbums();
         }
         internal void ShowResult(string action, string result)
         {
@@ -242,17 +240,12 @@ namespace MivaZa
         }
         #region Album
         /// <summary>
-        /// The albums of the last load; the first read loads them from the service.
+        /// Each read loads the albums from the service.
         /// </summary>
         [XmlIgnore]
         public Album[] Albums
         {
-            get
-            {
-                if (lastAlabums.Count == 0)
-                    LoadAlbums();
-                return GetAlbums(false, false);
-            }
+            get { return GetAlbums(false); }
         }
 
         /// <summary>
