@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -21,10 +22,29 @@ namespace NetStore2.Tests
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
 
+        /// <summary>
+        /// The one thread that all tests' UI runs on: Mono marshals every posted callback to the
+        /// thread that made the first control, so a UI thread must outlive the test.
+        /// </summary>
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         public static void Run(Action<Ui> body)
         {
             Exception failure = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(() =>
             {
                 Ui ui = new Ui();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -39,14 +59,13 @@ namespace NetStore2.Tests
                 {
                     failure = ex;
                 }
-                timer.Stop();
+                timer.Dispose();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                     f.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(4)))
-                throw new TimeoutException("the test's UI thread did not end");
+            if (!done.WaitOne(TimeSpan.FromMinutes(4)))
+                throw new TimeoutException("the test's UI did not end");
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
