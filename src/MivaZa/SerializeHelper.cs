@@ -47,13 +47,12 @@ namespace MivaZa
             {
                 XmlWriterSettings settings = new XmlWriterSettings();
                 settings.OmitXmlDeclaration = true;
-                settings.NewLineHandling = NewLineHandling.Entitize;
                 StringWriter text = new StringWriter();
                 using (XmlWriter writer = XmlWriter.Create(text, settings))
                 {
                     new XmlSerializer(obj.GetType()).Serialize(writer, obj);
                 }
-                return text.ToString();
+                return text.ToString().Replace("\r", "&#xD;").Replace("\n", "&#xA;");
             }
             catch
             {
