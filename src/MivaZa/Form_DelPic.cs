@@ -1,3 +1,4 @@
+using System;
 using MivaZa.TiebaAlbum;
 
 namespace MivaZa
@@ -8,19 +9,9 @@ namespace MivaZa
     public class Form_DelPic : DoWorkForm
     {
         public Form_DelPic(Picture[] pics)
-            : base(CreateTasks(pics))
+            : base(Array.ConvertAll(pics, pic => new Task(typeof(Album), pic.BaseAlbum, "DeletePicture", new object[] { pic }, string.Format("删除“{0}”", pic.Name))))
         {
             this.Text = "删除图片";
-        }
-
-        private static Task[] CreateTasks(Picture[] pics)
-        {
-            Task[] tasks = new Task[pics.Length];
-            for (int i = 0; i < pics.Length; i++)
-            {
-                tasks[i] = new Task(typeof(Album), pics[i].BaseAlbum, "DeletePicture", new object[] { pics[i] }, string.Format("删除“{0}”", pics[i].Name));
-            }
-            return tasks;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using MivaZa.TiebaAlbum;
 
 namespace MivaZa
@@ -10,19 +11,10 @@ namespace MivaZa
     public class Form_DownloadFile : DoWorkForm
     {
         public Form_DownloadFile(NetFile file, string saveFile)
-            : base(CreateTasks(file, saveFile))
+            : base(Enumerable.Range(0, file.PartFiles.Length).Select(i =>
+                new Task(typeof(Form_DownloadFile), null, "DownloadPart", new object[] { file, saveFile, i }, string.Format("下载第{0}/{1}块", i + 1, file.PartFiles.Length))).ToArray())
         {
             this.Text = "下载文件";
-        }
-
-        private static Task[] CreateTasks(NetFile file, string saveFile)
-        {
-            Task[] tasks = new Task[file.PartFiles.Length];
-            for (int i = 0; i < tasks.Length; i++)
-            {
-                tasks[i] = new Task(typeof(Form_DownloadFile), null, "DownloadPart", new object[] { file, saveFile, i }, string.Format("下载第{0}/{1}块", i + 1, tasks.Length));
-            }
-            return tasks;
         }
 
         /// <summary>

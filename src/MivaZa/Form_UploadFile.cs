@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using MivaZa.TiebaAlbum;
 
 namespace MivaZa
@@ -12,22 +12,10 @@ namespace MivaZa
     public class Form_UploadFile : DoWorkForm
     {
         public Form_UploadFile(Album album, NetFile file)
-            : base(CreateTasks(album, file))
+            : base(Enumerable.Range(0, file.PartFiles.Length).Where(i => file.PartFiles[i] == null).Select(i =>
+                new Task(typeof(Form_UploadFile), null, "UploadPart", new object[] { album, file, i }, string.Format("上传第{0}/{1}块", i + 1, file.PartFiles.Length))).ToArray())
         {
             this.Text = "上传文件";
-        }
-
-        private static Task[] CreateTasks(Album album, NetFile file)
-        {
-            List<Task> tasks = new List<Task>();
-            for (int i = 0; i < file.PartFiles.Length; i++)
-            {
-                if (file.PartFiles[i] == null)
-                {
-                    tasks.Add(new Task(typeof(Form_UploadFile), null, "UploadPart", new object[] { album, file, i }, string.Format("上传第{0}/{1}块", i + 1, file.PartFiles.Length)));
-                }
-            }
-            return tasks.ToArray();
         }
 
         /// <summary>

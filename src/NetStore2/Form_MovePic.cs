@@ -1,3 +1,4 @@
+using System;
 using MivaZa;
 using MivaZa.TiebaAlbum;
 
@@ -9,19 +10,9 @@ namespace NetStore2
     public class Form_MovePic : DoWorkForm
     {
         public Form_MovePic(Picture[] pics, Album album)
-            : base(CreateTasks(pics, album))
+            : base(Array.ConvertAll(pics, pic => new Task(typeof(Album), pic.BaseAlbum, "MovePicture", new object[] { pic, album }, string.Format("移动“{0}”", pic.Name))))
         {
             this.Text = "移动图片";
-        }
-
-        private static Task[] CreateTasks(Picture[] pics, Album album)
-        {
-            Task[] tasks = new Task[pics.Length];
-            for (int i = 0; i < pics.Length; i++)
-            {
-                tasks[i] = new Task(typeof(Album), pics[i].BaseAlbum, "MovePicture", new object[] { pics[i], album }, string.Format("移动“{0}”", pics[i].Name));
-            }
-            return tasks;
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using MivaZa;
 using MivaZa.TiebaAlbum;
 
@@ -9,19 +10,9 @@ namespace NetStore2
     public class Form_TransferPic : DoWorkForm
     {
         public Form_TransferPic(Picture[] pics, Album album)
-            : base(CreateTasks(pics, album))
+            : base(Array.ConvertAll(pics, pic => new Task(typeof(Album), album, "UploadPicture", new object[] { pic }, string.Format("复制“{0}”", pic.Name))))
         {
             this.Text = "复制图片";
-        }
-
-        private static Task[] CreateTasks(Picture[] pics, Album album)
-        {
-            Task[] tasks = new Task[pics.Length];
-            for (int i = 0; i < pics.Length; i++)
-            {
-                tasks[i] = new Task(typeof(Album), album, "UploadPicture", new object[] { pics[i] }, string.Format("复制“{0}”", pics[i].Name));
-            }
-            return tasks;
         }
     }
 }

@@ -14,17 +14,25 @@ namespace NetStore2.Tests
     /// Each test starts with fresh settings, saved to a folder of its own, and runs against the
     /// stand-in server that http_proxy points at (stubs/with-standin.sh).
     /// </summary>
-    public abstract class AppTest
+    public abstract class AppTest : IDisposable
     {
         protected readonly string Temp = Path.Combine(Path.GetTempPath(), "netstore2-test-" + Guid.NewGuid().ToString("N"));
 
         protected AppTest()
         {
             Directory.CreateDirectory(Temp);
+            // Mono's file dialogs fall back to the desktop folder and refuse every file while it
+            // is missing, as on a machine without a desktop.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             SetSettings(new Settings());
             typeof(Settings).GetField("savePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, SettingsFile);
             typeof(User).GetField("UserLoginStatusChanged", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Settings.Default.CurView = View.List;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Temp, true);
         }
 
         protected string SettingsFile

@@ -20,7 +20,7 @@ namespace NetStore2.Tests
         /// <summary>Texts of the message boxes shown, in order.</summary>
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
-        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
 
         /// <summary>
         /// The one thread that all tests' UI runs on: Mono marshals every posted callback to the
@@ -43,10 +43,11 @@ namespace NetStore2.Tests
         public static void Run(Action<Ui> body)
         {
             Exception failure = null;
+            Ui current = null;
             ManualResetEvent done = new ManualResetEvent(false);
             work.Add(() =>
             {
-                Ui ui = new Ui();
+                Ui ui = current = new Ui();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 100;
                 timer.Tick += (s, e) => ui.AnswerDialogs();
@@ -64,8 +65,8 @@ namespace NetStore2.Tests
                     f.Dispose();
                 done.Set();
             });
-            if (!done.WaitOne(TimeSpan.FromMinutes(4)))
-                throw new TimeoutException("the test's UI did not end");
+            if (!done.WaitOne(TimeSpan.FromMinutes(3)))
+                throw new TimeoutException("the test's UI did not end; messages: " + string.Join(" | ", current.Messages));
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
@@ -82,21 +83,29 @@ namespace NetStore2.Tests
             get { return Messages.Count == 0 ? null : Messages[Messages.Count - 1]; }
         }
 
+        /// <summary>
+        /// Answers each dialog once it has been open a moment, from the message loop rather than
+        /// from the timer's tick, so that a dialog the answer opens in turn is answered as well.
+        /// </summary>
         private void AnswerDialogs()
         {
             Form[] open = Application.OpenForms.Cast<Form>().ToArray();
-            answered.IntersectWith(open);
+            foreach (Form gone in seen.Keys.Except(open).ToArray())
+                seen.Remove(gone);
             foreach (Form f in open)
             {
-                if (!f.Modal || !f.Visible || f is DoWorkForm || f is Form_Upload || !answered.Add(f))
+                if (!f.Modal || !f.Visible || f is DoWorkForm || f is Form_Upload)
                     continue;
+                if (!seen.ContainsKey(f))
+                    seen[f] = DateTime.Now;
+                if (seen[f] == DateTime.MaxValue || DateTime.Now - seen[f] < TimeSpan.FromMilliseconds(200))
+                    continue;
+                seen[f] = DateTime.MaxValue;
                 bool isMessage = f.GetType().Name == "MessageBoxForm";
                 if (isMessage)
                     Messages.Add(Field<string>(f, "msgbox_text"));
-                if (answers.Count > 0)
-                    answers.Dequeue()(f);
-                else
-                    f.DialogResult = isMessage ? DialogResult.OK : DialogResult.Cancel;
+                Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : isMessage ? Ok : Cancel;
+                f.BeginInvoke((MethodInvoker)(() => answer(f)));
             }
         }
 
