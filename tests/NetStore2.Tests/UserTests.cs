@@ -76,8 +76,7 @@ namespace NetStore2.Tests
                 string refusal = null;
                 ui.Then(Ui.On<Form_Login>(f =>
                 {
-                    Field<TextBox>(f, "textBox_password").Text = "wrong";
-                    Field<Button>(f, "button_ok").PerformClick();
+                    Ui.Login("wrong")(f);
                     refusal = Field<Label>(f, "label_message").Text;
                     Assert.True(f.Visible);
                     Ui.Login("alice123")(f);
