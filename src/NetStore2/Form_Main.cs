@@ -694,6 +694,7 @@ namespace NetStore2
                     // the album name, because LoadAlbums rebuilds all children.
                     album.BaseUser = user;
                     user.AddAlbum(album);
+                    node.Expand();
                     LoadAlbums(user);
                     TreeNode albumNode = node.Nodes[album.Name];
                     if (albumNode != null) this.treeView1.SelectedNode = albumNode;
