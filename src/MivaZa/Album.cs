@@ -159,7 +159,7 @@ namespace MivaZa
             return ID == null ? 0 : ID.GetHashCode();
         }
 
-        private static string Encode(string value)
+        internal static string Encode(string value)
         {
             return HttpUtility.UrlEncode(value, Encoding.UTF8);
         }

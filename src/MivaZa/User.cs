@@ -200,20 +200,20 @@ namespace MivaZa
         public void UpdateAlbum(string oldName, Album album)
         {
             // The old name is joined in directly while the other fields go through the format
-            // placeholders; none of the values are URL-encoded.
-            string post = string.Format("cm=2&ct=3&spAlbumName_o=" + oldName + "&spAlbumName={0}&spAlbumDescri={1}&spAlbumPower={2}&fromsobar=1&bdstoken={3}", album.Name, album.Description, album.Power,BdsToken);
+            // placeholders; the names and the description are URL-encoded as UTF-8.
+            string post = string.Format("cm=2&ct=3&spAlbumName_o=" + Album.Encode(oldName) + "&spAlbumName={0}&spAlbumDescri={1}&spAlbumPower={2}&fromsobar=1&bdstoken={3}", Album.Encode(album.Name), Album.Encode(album.Description), album.Power,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/editalbum", userDomain), post);
             ShowResult("修改相册", client.RespHtml);
         }
         public void AddAlbum(Album album)
         {
-            string post = string.Format("cm=1&ct=3&spAlbumName={0}&spAlbumDescri={1}&spAlbumPower={2}&fromsobar=1&bdstoken={3}", album.Name, album.Description, album.Power,BdsToken);
+            string post = string.Format("cm=1&ct=3&spAlbumName={0}&spAlbumDescri={1}&spAlbumPower={2}&fromsobar=1&bdstoken={3}", Album.Encode(album.Name), Album.Encode(album.Description), album.Power,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/addalbum", userDomain), post);
             ShowResult("创建相册", client.RespHtml);
         }
         public void DeleteAlbum(Album album)
         {
-            string post = string.Format("del=1&cm=4&ct=3&spAlbumName_o={0}&spAlbumID_o={1}&fromsobar=1&bdstoken={2}", album.Name, album.ID,BdsToken);
+            string post = string.Format("del=1&cm=4&ct=3&spAlbumName_o={0}&spAlbumID_o={1}&fromsobar=1&bdstoken={2}", Album.Encode(album.Name), album.ID,BdsToken);
             client.Post(string.Format("http://hi.baidu.com/{0}/albumcommit/delalpic", userDomain), post);
             ShowResult("删除相册", client.RespHtml);
         }
