@@ -295,7 +295,7 @@ namespace MivaZa
             // reselected by name; itm stays null if the upload produced no item.
             this.toolStripButton_refresh_Click(null, null);
             this.listView1.Focus();
-            ListViewItem itm = listView1.Items[fi.Filename];
+            ListViewItem itm = listView1.Items[Path.GetFileName(fi.Filename)];
             if (itm != null)
             {
                 itm.Selected = true;
@@ -688,7 +688,7 @@ namespace MivaZa
                 }
                 this.toolStripButton_refresh_Click(null, null);
                 this.listView1.Focus();
-                ListViewItem itm = listView1.Items[fi.Filename];
+                ListViewItem itm = listView1.Items[Path.GetFileName(fi.Filename)];
 
                 if (itm != null)
                 {
