@@ -200,6 +200,11 @@ class Handler(BaseHTTPRequestHandler):
             if pic:
                 return pic["data"]
 
+    # soft.example/{space}/{id}/{name}: a shared album-drive file, the bytes of that space's picture {id}.
+    def host_soft(self, path, query, form):
+        m = re.fullmatch(r"/(\d+)/([0-9a-f]+)/[^/]+", path)
+        return self.host_hiphotos("/%s/pic/item/%s.jpg" % m.groups(), query, form) if m else None
+
     # passport.baidu.com/?login (name and password) and /?logout: the session cookie.
     def host_passport(self, path, query, form):
         if query.startswith("login") and form is not None:
