@@ -80,6 +80,7 @@ namespace NetStore2.Tests
                 DateTime before = DateTime.Now;
                 Upload(ui, big);
                 ListViewItem item = Item("big.bin");
+                Assert.True(item.Selected);
                 Assert.Equal(new[] { "big.bin", PublicMethods.GetDisplayFileSize(1000000), "100.0%" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(s => s.Text));
                 DateTime uploaded = ((NetFile)item.Tag).CreateDateTime;
                 Assert.InRange(uploaded, before, DateTime.Now);
@@ -93,6 +94,7 @@ namespace NetStore2.Tests
                 Ui.Call(drive, "listView1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped, Temp }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Assert.Equal(new[] { "big.bin", "dropped.bin", "menu.txt" }, Files.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
                 Assert.Equal("100.0%", Item("dropped.bin").SubItems[2].Text);
+                Assert.True(Item("dropped.bin").Selected);
 
                 Upload(ui, big);
                 Assert.Equal("不要重复上传同一文件。", ui.LastMessage);
@@ -237,12 +239,14 @@ namespace NetStore2.Tests
             Ui.Run(ui =>
             {
                 OpenDrive(ui);
-                Upload(ui, LocalFile("share.bin", 1000));
+                string shared = LocalFile("share.bin", 1000);
+                Upload(ui, shared);
                 SelectOnly("share.bin");
                 Click(drive, "复制URLToolStripMenuItem");
                 Picture first = Parts("share.bin").Single();
                 Assert.Equal(string.Format("http://soft.example/{0}/{1}/share.bin", user.UserDomain2, first.ID), Clipboard.GetText());
                 Assert.Equal("文件下载地址已复制到剪贴板。", ui.LastMessage);
+                Assert.Equal(File.ReadAllBytes(shared), new WebClient().DownloadData(Clipboard.GetText()));
 
                 Upload(ui, LocalFile("broken.bin", 1000000));
                 album.DeletePicture(Parts("broken.bin").Single(p => p.Name.EndsWith("|0")));

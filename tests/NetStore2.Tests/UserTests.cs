@@ -103,18 +103,19 @@ namespace NetStore2.Tests
                 Form_Main main = OpenMain();
                 TreeNode node = Tree(main).Nodes["alice"];
                 Tree(main).SelectedNode = node;
-                string name = Unique("trip");
+                string name = Unique("tom&jerry");
                 string title = "T" + name.Substring(1);
                 ui.Then(Ui.Login("alice123"));
                 ui.Then(Ui.AlbumForm(name, "first", 0));
                 Click(main, "添加AToolStripMenuItem");
                 Assert.Equal(title + "(0)", node.Nodes[title].Text);
+                Assert.Same(node.Nodes[title], Tree(main).SelectedNode);
 
                 Tree(main).SelectedNode = node.Nodes[title];
-                ui.Then(Ui.AlbumForm(title + "x", "second", 2));
+                ui.Then(Ui.AlbumForm(title + "x", "a+b 100%", 2));
                 Click(main, "属性RToolStripMenuItem");
                 Album changed = (Album)node.Nodes[title + "x"].Tag;
-                Assert.Equal("second", changed.GetDescription());
+                Assert.Equal("a+b 100%", changed.GetDescription());
                 User visitor = new User();
                 visitor.Username = "alice";
                 Assert.DoesNotContain(visitor.GetAlbums(false), a => a.Name == title + "x");
@@ -151,7 +152,7 @@ namespace NetStore2.Tests
                 Assert.Contains("未登录", info);
                 ui.Then(Ui.On<AboutBox1>(f => { about = Field<Label>(f, "label_info").Text; f.Close(); }));
                 Click(main, "关于AToolStripMenuItem");
-                Assert.Contains("20090420", about);
+                Assert.Equal("NetStore2\r\n版本：3.0.0\r\n发布日期：20090420", about);
             });
         }
 
