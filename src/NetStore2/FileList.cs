@@ -49,6 +49,7 @@ namespace NetStore2
             {
                 this.Enabled = false;
                 MessageBox.Show(ex.Message);
+                return;
             }
 
             Dictionary<DateTime, NetFile> list1 = new Dictionary<DateTime, NetFile>();
@@ -184,8 +185,9 @@ namespace NetStore2
                 mainForm.LoadPictures(Folder);
                 listView1.Focus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -266,39 +268,41 @@ namespace NetStore2
             {
                 return;
             }
+            NetFile f;
+            string url;
+            // Only registering the file and building its URL hold the lock that the local file
+            // server reads the table under; the file name is escaped so the URL stays one argument.
             lock (G.PlayFiles)
             {
-                NetFile f = listView1.SelectedItems[0].Tag as NetFile;
+                f = listView1.SelectedItems[0].Tag as NetFile;
                 if (!G.PlayFiles.ContainsKey(f.CreateDateTime.Ticks))
                 {
                     G.PlayFiles.Add(f.CreateDateTime.Ticks, f);
                 }
-                string url = string.Format("http://{0}/{1}/{2}", WebProxy.Instance.HostName, f.CreateDateTime.Ticks, f.Filename);
-                while (true)
-                {
-                    try
-                    {
-                        Clipboard.SetText(url);
-                        break;
-                    }
-                    catch
-                    {
-                    }
-                }
-                string openfile = G.GetOpenFileApplicationPath(f.Filename);
-                if (string.IsNullOrEmpty(openfile))
-                {
-                    MessageBox.Show("无法播放此文件！");
-                    return;
-                }
-                try
-                {
-                    System.Diagnostics.Process.Start(openfile, url);
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
-                }
+                url = string.Format("http://{0}/{1}/{2}", WebProxy.Instance.HostName, f.CreateDateTime.Ticks, Uri.EscapeDataString(f.Filename));
+            }
+            // SetText retries a busy clipboard a few times itself; if it stays busy, the file is
+            // played without the copy.
+            try
+            {
+                Clipboard.SetText(url);
+            }
+            catch
+            {
+            }
+            string openfile = G.GetOpenFileApplicationPath(f.Filename);
+            if (string.IsNullOrEmpty(openfile))
+            {
+                MessageBox.Show("无法播放此文件！");
+                return;
+            }
+            try
+            {
+                System.Diagnostics.Process.Start(openfile, url);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
     }

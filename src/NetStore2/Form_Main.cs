@@ -506,8 +506,9 @@ namespace NetStore2
                         user.LoadAlbums();
                         LoadAlbums(user);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -574,8 +575,9 @@ namespace NetStore2
                 user.LoadAlbums();
                 LoadAlbums(user);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -679,7 +681,11 @@ namespace NetStore2
             if (node.Tag.GetType() == typeof(User))
                 user = node.Tag as User;
             else
-                user = node.Parent.Tag as User;
+            {
+                // The new album is looked up under the user's node.
+                node = node.Parent;
+                user = node.Tag as User;
+            }
 
 
             if (!CheckLogin(user)) return;
@@ -763,9 +769,9 @@ namespace NetStore2
                     if (this.listView1.Tag != null)
                     {
                         Album curAlbum = this.listView1.Tag as Album;
-                        // The open album is matched by name only, not by user. This compares
-                        // curAlbum.Name against album.Name.
-                        if (curAlbum.Name == album.Name)
+                        // The open album is cleared only if it is the deleted album of the same
+                        // user (Album.Equals).
+                        if (curAlbum.Equals(album))
                         {
                             this.listView1.Tag = null;
                             this.listView1.Items.Clear();
@@ -1184,18 +1190,15 @@ namespace NetStore2
                 sb.AppendLine(pic.LUrl);
             }
 
-            // Clipboard.SetText can throw while another process holds the clipboard, so this loop
-            // retries until the call succeeds. The loop has no retry limit.
-            while (true)
+            // Clipboard.SetText retries a few times while another process holds the clipboard; if
+            // the clipboard stays busy, the error is shown.
+            try
             {
-                try
-                {
-                    Clipboard.SetText(sb.ToString());
-                    break;
-                }
-                catch
-                {
-                }
+                Clipboard.SetText(sb.ToString());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1217,16 +1220,13 @@ namespace NetStore2
                 sb.AppendLine(pic.SUrl);
             }
 
-            while (true)
+            try
             {
-                try
-                {
-                    Clipboard.SetText(sb.ToString());
-                    break;
-                }
-                catch
-                {
-                }
+                Clipboard.SetText(sb.ToString());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1251,16 +1251,13 @@ namespace NetStore2
                 sb.AppendLine(url);
             }
 
-            while (true)
+            try
             {
-                try
-                {
-                    Clipboard.SetText(sb.ToString());
-                    break;
-                }
-                catch
-                {
-                }
+                Clipboard.SetText(sb.ToString());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
@@ -1274,26 +1271,21 @@ namespace NetStore2
             Album album = this.listView1.Tag as Album;
             if (album == null) return;
 
-            // An album with no items is not refreshed.
-            if (this.listView1.Items.Count == 0)
-                return;
-            else
+            try
             {
-                try
-                {
-                    this.Cursor = Cursors.WaitCursor;
-                    album.BaseUser.LoadAlbums();
-                    LoadAlbums(album.BaseUser);
-                    // GetPictures is called before LoadPictures so that LoadPictures reads the
-                    // newly fetched list.
-                    album.GetPictures();
-                    LoadPictures(album);
-                }
-                catch
-                {
-                }
-                this.Cursor = Cursors.Default;
+                this.Cursor = Cursors.WaitCursor;
+                album.BaseUser.LoadAlbums();
+                LoadAlbums(album.BaseUser);
+                // GetPictures is called before LoadPictures so that LoadPictures reads the
+                // newly fetched list.
+                album.GetPictures();
+                LoadPictures(album);
             }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            this.Cursor = Cursors.Default;
         }
 
         #endregion

@@ -70,9 +70,9 @@ namespace NetStore2
                 }
                 //从自己服务器下载dll替换
                 string urlpath = string.Format("http://update.example/app/update.aspx?date={0}&isVirtual={1}",Date,isVirtual);
-                WebClient client = new WebClient();
-                byte[] fileinfo = client.DownloadData(urlpath);
-                client.Dispose();
+                byte[] fileinfo;
+                using (WebClient client = new WebClient())
+                    fileinfo = client.DownloadData(urlpath);
                 if (fileinfo == null || fileinfo.Length == 0) return;
                 //加载文件到内存，检查是否为有效程序集
                 System.Reflection.Assembly.Load(fileinfo);
@@ -86,7 +86,8 @@ namespace NetStore2
                     //将新文件取出原文件名写入
                     if (!SaveFile(fileinfo, currentFile))
                     {
-                        //如果写入失败，则改回原来文件
+                        //如果写入失败，则删除写了一半的文件，改回原来文件
+                        DeleteFile(currentFile);
                         fi.Attributes = FileAttributes.Normal;
                         File.Move(tempFile, currentFile);
                     }
