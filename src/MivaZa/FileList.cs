@@ -177,22 +177,26 @@ namespace MivaZa
 
             NetFile fi = this.listView1.SelectedItems[0].Tag as NetFile;
 
-            string fileName = fi.Filename.Replace(" ", "_");
+            string fileName = Uri.EscapeDataString(fi.Filename.Replace(" ", "_"));
 
             // The proxy URL is built from the upload time's Ticks and the name with spaces turned
-            // into underscores, for example ticks 635000000000000000 and "my file.txt" give
-            // host/635000000000000000/my_file.txt.
+            // into underscores and the rest escaped, for example ticks 635000000000000000 and
+            // "my file.txt" give host/635000000000000000/my_file.txt.
             string url = string.Format("http://{0}/{1}/{2}", WebProxy.Instance.HostName, fi.CreateDateTime.Ticks, fileName);
 
             // The file is registered in G.PlayFiles under the same Ticks used in the URL; an
-            // existing entry with that key is replaced by this file.
-            if (!G.PlayFiles.ContainsKey(fi.CreateDateTime.Ticks))
+            // existing entry with that key is replaced by this file. The table is locked as the
+            // local proxy reads it.
+            lock (G.PlayFiles)
             {
-                G.PlayFiles.Add(fi.CreateDateTime.Ticks, fi);
-            }
-            else
-            {
-                G.PlayFiles[fi.CreateDateTime.Ticks] = fi;
+                if (!G.PlayFiles.ContainsKey(fi.CreateDateTime.Ticks))
+                {
+                    G.PlayFiles.Add(fi.CreateDateTime.Ticks, fi);
+                }
+                else
+                {
+                    G.PlayFiles[fi.CreateDateTime.Ticks] = fi;
+                }
             }
 
 
@@ -284,8 +288,8 @@ namespace MivaZa
             try
             {
 
-                Form_UploadFile frm = new Form_UploadFile(this.Folder, fi);
-                frm.ShowDialog();
+                using (Form_UploadFile frm = new Form_UploadFile(this.Folder, fi))
+                    frm.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -318,8 +322,9 @@ namespace MivaZa
                 this.mainForm.LoadPictures(this.Folder);
                 this.listView1.Focus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -450,7 +455,7 @@ namespace MivaZa
             string fileName, url;
 
              // Registration and URL building happen under a lock on G.PlayFiles, matching how the
-             // local proxy reads the table.
+             // local proxy reads the table; the message and the program start come after it.
              lock(G.PlayFiles)
             {
                  fi = this.listView1.SelectedItems[0].Tag as NetFile;
@@ -463,26 +468,26 @@ namespace MivaZa
                     G.PlayFiles[fi.CreateDateTime.Ticks] = fi;
                 }
 
-                fileName = fi.Filename.Replace(" ", "_");
+                fileName = Uri.EscapeDataString(fi.Filename.Replace(" ", "_"));
 
                 url = string.Format("http://{0}/{1}/{2}", WebProxy.Instance.HostName, fi.CreateDateTime.Ticks, fileName);
+            }
 
-                string exe = G.GetOpenFileApplicationPath(fi.Filename);
+            string exe = G.GetOpenFileApplicationPath(fi.Filename);
 
-                if (string.IsNullOrEmpty(exe))
+            if (string.IsNullOrEmpty(exe))
+            {
+                MessageBox.Show("无法打开此文件。");
+            }
+            else
+            {
+                try
                 {
-                    MessageBox.Show("无法打开此文件。");
+                    Process.Start(exe, url);
                 }
-                else
+                catch (Exception ex)
                 {
-                    try
-                    {
-                        Process.Start(exe, url);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
+                    MessageBox.Show(ex.Message);
                 }
             }
 
@@ -583,8 +588,8 @@ namespace MivaZa
             {
                 nf.Filename = this.openFileDialog.FileName;
 
-                Form_UploadFile frm = new Form_UploadFile(this.Folder, nf);
-                frm.ShowDialog();
+                using (Form_UploadFile frm = new Form_UploadFile(this.Folder, nf))
+                    frm.ShowDialog();
 
             }
             catch (Exception ex)
@@ -679,8 +684,8 @@ namespace MivaZa
                 try
                 {
 
-                    Form_UploadFile frm = new Form_UploadFile(this.Folder, fi);
-                    frm.ShowDialog();
+                    using (Form_UploadFile frm = new Form_UploadFile(this.Folder, fi))
+                        frm.ShowDialog();
                 }
                 catch (Exception ex)
                 {
@@ -700,8 +705,8 @@ namespace MivaZa
 
         private void listView1_DragEnter(object sender, DragEventArgs e)
         {
-
-            e.Effect = DragDropEffects.Copy;
+            // Only files are accepted; text and other data are refused before they are dropped.
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private void listView1_KeyDown(object sender, KeyEventArgs e)

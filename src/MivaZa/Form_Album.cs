@@ -179,6 +179,9 @@ namespace MivaZa
             }
             if (this.Text == "相册属性")
             {
+                // OK waits for the real description, so the placeholder or the failure message is
+                // never saved over it.
+                button_ok.Enabled = false;
                 textBox_desc.Text = "正在获取...";
                 ThreadPool.QueueUserWorkItem(new WaitCallback(LoadDescriptioinThreadProc));
             }
@@ -208,6 +211,7 @@ namespace MivaZa
                 if (e != null)
                 {
                     textBox_desc.Text = e.ToString();
+                    button_ok.Enabled = true;
                 }
                 else
                 {
@@ -219,13 +223,17 @@ namespace MivaZa
 
         private void Form_Album_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // OK with an empty name does not close the dialog; button_ok_Click says why.
+            if (this.DialogResult == DialogResult.OK && textBox_name.Text == "")
+                e.Cancel = true;
         }
 
         private void button_ok_Click(object sender, EventArgs e)
         {
             try
             {
-                // Empty name stops here; Text[0] below relies on this check.
+                // Empty name stops here, and Form_Album_FormClosing keeps the dialog open; Text[0]
+                // below relies on this check.
                 if (textBox_name.Text == "")
                 {
                     MessageBox.Show("相册名不能为空！");

@@ -32,7 +32,6 @@ namespace MivaZa
                             WebClient c = this.BaseAlbum.BaseUser.GetWebClient();
                             MemoryStream m = new MemoryStream(c.GetData(this.SUrl, true));
                             System.Drawing.Image mage = System.Drawing.Image.FromStream(m);
-                            m.Close();
                             thumbnailImage = new System.Drawing.Bitmap(200, 200);
                             // The image is centered on a 200x200 canvas. For example, 160x120 is
                             // drawn at 20,40. Larger images get negative offsets and are cropped.
@@ -42,8 +41,13 @@ namespace MivaZa
                             gc.DrawImage(mage, x, y, mage.Width, mage.Height);
                             // The border is drawn at Width-1 and Height-1 so the right and bottom
                             // edges stay inside the bitmap.
-                            gc.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.FromArgb(212, 208, 200)), 0, 0, thumbnailImage.Width - 1, thumbnailImage.Height - 1);
+                            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(212, 208, 200)))
+                                gc.DrawRectangle(pen, 0, 0, thumbnailImage.Width - 1, thumbnailImage.Height - 1);
                             gc.Dispose();
+                            // The stream stays open until the image is drawn, since it may be
+                            // decoded from the stream only then.
+                            mage.Dispose();
+                            m.Close();
                             break;
                         }
                         catch (System.OutOfMemoryException)//内存不足的情况，一般是因为图片数量太多

@@ -55,8 +55,9 @@ namespace MivaZa
                     Application.Run(new Form_Main());
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                PublicMethods.WriteLog(ex.ToString());
             }
             finally
             {

@@ -44,9 +44,8 @@ namespace MivaZa
                     sbResp.Append("HTTP/1.1 200 OK\r\n");
                 }
 
-                // Subtracting eight hours before formatting as RFC 1123 assumes the local clock
-                // runs eight hours ahead of GMT.
-                sbResp.AppendFormat("Date: {0}\r\n", DateTime.Now.AddHours(-8).ToString("R"));
+                // RFC 1123 dates are in GMT, so the clock is read as UTC.
+                sbResp.AppendFormat("Date: {0}\r\n", DateTime.UtcNow.ToString("R"));
                 sbResp.Append("Server: Microsoft-IIS/6.0\r\n");
                 sbResp.Append("Accept-Ranges: bytes\r\n");
                 sbResp.Append("Content-Length: " + (netFile.Filesize - startIndex) + "\r\n");
@@ -107,14 +106,19 @@ namespace MivaZa
             string query = "";
             int len = 0;
 
-            // Only one read is made, so a request split across packets may lose its Range header.
-            len = stream.Read(buff, 0, buff.Length);
-            query = Encoding.Default.GetString(buff, 0, len);
+            // Reads until the blank line that ends the headers, so a request split across packets
+            // keeps its Range header.
+            do
+            {
+                len = stream.Read(buff, 0, buff.Length);
+                query += Encoding.Default.GetString(buff, 0, len);
+            } while (len > 0 && !query.Contains("\r\n\r\n"));
 
             // The first path segment is parsed as a long key into G.PlayFiles; the rest of the
             // path is ignored.
             Match m = Regex.Match(query, @"/(.+?)/.+? HTTP/1.1");
-            NetFile netFile = G.PlayFiles[long.Parse(m.Groups[1].Value)];
+            NetFile netFile;
+            lock (G.PlayFiles) netFile = G.PlayFiles[long.Parse(m.Groups[1].Value)];
 
             query = query.ToLower();
             // Only the start of a byte range is used; any end value is ignored and the rest of the

@@ -13,11 +13,16 @@ namespace MivaZa
         public static readonly WebProxy Instance = new WebProxy();
 
         private TcpListener listener;
+        private readonly ManualResetEvent started = new ManualResetEvent(false);
 
+        /// <summary>
+        /// Waits until the background thread has started the listener, or failed to.
+        /// </summary>
         public string HostName
         {
             get
             {
+                started.WaitOne();
                 if (listener == null)
                 {
                     return "";
@@ -49,6 +54,10 @@ namespace MivaZa
             {
                 // If binding fails the thread ends and no requests are ever served.
                 return;
+            }
+            finally
+            {
+                started.Set();
             }
 
             while (true)

@@ -91,7 +91,13 @@ namespace NetStore2.Tests
                 ui.Then(Ui.File(LocalFile("menu.txt", 10)));
                 Click(drive, "uploadFileToolStripMenuItem");
                 string dropped = LocalFile("dropped.bin", 480001);
-                Ui.Call(drive, "listView1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped, Temp }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                DragEventArgs text = new DragEventArgs(new DataObject(DataFormats.Text, "note"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                DragEventArgs files = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped, Temp }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                Ui.Call(drive, "listView1_DragEnter", null, text);
+                Ui.Call(drive, "listView1_DragEnter", null, files);
+                Assert.Equal(DragDropEffects.None, text.Effect);
+                Assert.Equal(DragDropEffects.Copy, files.Effect);
+                Ui.Call(drive, "listView1_DragDrop", null, files);
                 Assert.Equal(new[] { "big.bin", "dropped.bin", "menu.txt" }, Files.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
                 Assert.Equal("100.0%", Item("dropped.bin").SubItems[2].Text);
                 Assert.True(Item("dropped.bin").Selected);

@@ -150,11 +150,12 @@ namespace NetStore2.Tests
             });
         }
 
-        /// <summary>Fills Form_Album and presses OK.</summary>
+        /// <summary>Fills Form_Album once its OK button is enabled and presses OK.</summary>
         public static Action<Form> AlbumForm(string name, string description, int power)
         {
             return On<Form_Album>(f =>
             {
+                WaitFor(() => Field<Button>(f, "button_ok").Enabled);
                 Field<TextBox>(f, "textBox_name").Text = name;
                 Field<TextBox>(f, "textBox_desc").Text = description;
                 Field<ComboBox>(f, "comboBox_power").SelectedIndex = power;

@@ -106,8 +106,22 @@ namespace NetStore2.Tests
                 string name = Unique("tom&jerry");
                 string title = "T" + name.Substring(1);
                 ui.Then(Ui.Login("alice123"));
-                ui.Then(Ui.AlbumForm(name, "first", 0));
+                bool openAfterEmptyName = false;
+                ui.Then(Ui.On<Form_Album>(f =>
+                {
+                    Ui.AlbumForm("", "first", 0)(f);
+                    Timer later = new Timer { Interval = 300 };
+                    later.Tick += (s, e) =>
+                    {
+                        later.Dispose();
+                        openAfterEmptyName = f.Visible;
+                        Ui.AlbumForm(name, "first", 0)(f);
+                    };
+                    later.Start();
+                }));
                 Click(main, "添加AToolStripMenuItem");
+                Assert.Equal(new[] { "相册名不能为空！" }, ui.Messages);
+                Assert.True(openAfterEmptyName);
                 Assert.Equal(title + "(0)", node.Nodes[title].Text);
                 Assert.Same(node.Nodes[title], Tree(main).SelectedNode);
 
@@ -116,6 +130,14 @@ namespace NetStore2.Tests
                 Click(main, "属性RToolStripMenuItem");
                 Album changed = (Album)node.Nodes[title + "x"].Tag;
                 Assert.Equal("a+b 100%", changed.GetDescription());
+                Form_Album early = new Form_Album(changed);
+                early.Text = "相册属性";
+                early.Show();
+                Field<Button>(early, "button_ok").PerformClick();
+                Assert.Null(changed.Description);
+                Ui.WaitFor(() => Field<Button>(early, "button_ok").Enabled);
+                Assert.Equal("a+b 100%", Field<TextBox>(early, "textBox_desc").Text);
+                early.Close();
                 User visitor = new User();
                 visitor.Username = "alice";
                 Assert.DoesNotContain(visitor.GetAlbums(false), a => a.Name == title + "x");
