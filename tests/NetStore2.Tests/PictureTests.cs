@@ -258,6 +258,16 @@ namespace NetStore2.Tests
                 Click(main, "downloadToolStripMenuItem");
                 Ui.WaitFor(() => Directory.GetFiles(whole).Length == 3 && Application.OpenForms.OfType<Form_Download>().Count() == 0);
                 Assert.Equal(Png(Colors[1]), File.ReadAllBytes(Path.Combine(whole, "p1.png")));
+
+                // A picture gone from the service fails; the one queued behind it still comes.
+                string partly = Path.Combine(Temp, "partly");
+                Directory.CreateDirectory(partly);
+                album.DeletePicture(Service(album).Single(p => p.Name == "p0.png"));
+                Select(0, 1);
+                ui.Then(Ui.Folder(partly));
+                Click(main, "toolStripButton_download");
+                Ui.WaitFor(() => File.Exists(Path.Combine(partly, "p1.png")));
+                Assert.Equal(new[] { "p1.png" }, Directory.GetFiles(partly).Select(Path.GetFileName));
             });
         }
 

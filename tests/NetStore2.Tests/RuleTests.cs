@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Web;
 using MivaZa;
 using Xunit;
 
@@ -25,6 +29,25 @@ namespace NetStore2.Tests
             Assert.Null(PartFileInfo.Decode("empty.txt|0|633000000000000000|1"));
 
             Assert.Equal(new[] { 1, 1, 2, 3 }, new long[] { 0, 480000, 480001, 960001 }.Select(size => new NetFile("f", size, uploaded).PartFiles.Length));
+        }
+
+        [Fact]
+        public void ServiceJsonKeepsQuotedKeysSurrogatePairsAndNumbersWhateverTheCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Hashtable h = (Hashtable)JOSN.Decode("{\"album name\": \"\\ud83d\\ude00\", \"a:b\": 1588888888888, \"size\": 1.5, \"big\": 2e3}");
+                Assert.Equal("\U0001F600", h["album name"]);
+                Assert.Equal(1588888888888L, h["a:b"]);
+                Assert.Equal(1.5, h["size"]);
+                Assert.Equal(2000.0, h["big"]);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

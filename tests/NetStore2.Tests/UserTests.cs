@@ -126,17 +126,18 @@ namespace NetStore2.Tests
                 Assert.Same(node.Nodes[title], Tree(main).SelectedNode);
 
                 Tree(main).SelectedNode = node.Nodes[title];
-                ui.Then(Ui.AlbumForm(title + "x", "a+b 100%", 2));
+                string description = "a+b 100% \"C:\\new\\\"";
+                ui.Then(Ui.AlbumForm(title + "x", description, 2));
                 Click(main, "属性RToolStripMenuItem");
                 Album changed = (Album)node.Nodes[title + "x"].Tag;
-                Assert.Equal("a+b 100%", changed.GetDescription());
+                Assert.Equal(description, changed.GetDescription());
                 Form_Album early = new Form_Album(changed);
                 early.Text = "相册属性";
                 early.Show();
                 Field<Button>(early, "button_ok").PerformClick();
                 Assert.Null(changed.Description);
                 Ui.WaitFor(() => Field<Button>(early, "button_ok").Enabled);
-                Assert.Equal("a+b 100%", Field<TextBox>(early, "textBox_desc").Text);
+                Assert.Equal(description, Field<TextBox>(early, "textBox_desc").Text);
                 early.Close();
                 User visitor = new User();
                 visitor.Username = "alice";

@@ -39,15 +39,15 @@ namespace System.Web
         {
             for (int i = 1; i < s.Length; i++)
             {
-                if (s[i] == c)
+                // A backslash escapes the character after it, so that character is skipped and
+                // only an unescaped quote ends the string. For "i\"i" the result is 5.
+                if (s[i] == '\\')
                 {
-                    // A quote preceded by a backslash ends the string only if that backslash is
-                    // itself escaped. For "i\"i" the result is 5. At i=1 s[i-2] is never read
-                    // because the first condition already holds when s[0] is the opening quote.
-                    if (s[i - 1] != '\\' || s[i - 2] == '\\')
-                    {
-                        return i;
-                    }
+                    i++;
+                }
+                else if (s[i] == c)
+                {
+                    return i;
                 }
             }
             throw new Exception("Read string value error.");
@@ -78,6 +78,8 @@ namespace System.Web
         private static string ReadName(ref string josn)
         {
             josn = josn.Trim();
+            // A quoted name is read as a string, so spaces and colons inside the quotes are kept.
+            string quoted = josn[0] == '"' || josn[0] == '\'' ? (string)ReadValue(ref josn) : null;
             int i = josn.IndexOf(':');
             if (i == -1)
             {
@@ -85,10 +87,9 @@ namespace System.Web
             }
             string name = josn.Substring(0, i);
             josn = josn.Remove(0, i + 1);
-            // Whitespace and both kinds of quotes are stripped anywhere in the name, so unquoted
-            // keys are accepted too.
+            // Whitespace and both kinds of quotes are stripped anywhere in an unquoted name.
             name = System.Text.RegularExpressions.Regex.Replace(name, "[\\s\"\']", "");
-            return name;
+            return quoted ?? name;
         }
 
 
@@ -97,11 +98,14 @@ namespace System.Web
         //----------------------------------------------------------------------------------
         private static string HtmlDncode(string s)
         {
+            // Escaped backslashes split the text first and are joined back as single ones, so a
+            // backslash they yield never starts another escape.
+            if (s.Contains("\\\\"))
+            {
+                return string.Join("\\", Array.ConvertAll(s.Split(new string[] { "\\\\" }, StringSplitOptions.None), HtmlDncode));
+            }
             s = s.Replace("\\'", "\'");
             s = s.Replace("\\\"", "\"");
-            // Escaped backslashes are restored only after the quote escapes, so "\\\"" first
-            // becomes "\\" plus a quote.
-            s = s.Replace("\\\\", "\\");
             s = s.Replace("\\/", "/");
             s = s.Replace("\\b", "\b");
             s = s.Replace("\\f", "\f");
@@ -112,8 +116,9 @@ namespace System.Web
             {
                 int ud = int.Parse(m.Groups[1].Value, System.Globalization.NumberStyles.HexNumber);
                 // Each match replaces every occurrence of the same escape at once, so repeats are
-                // handled in one pass.
-                s = s.Replace(m.Value, char.ConvertFromUtf32(ud));
+                // handled in one pass. Each escape is one UTF-16 unit, so a surrogate pair is
+                // written as two escapes.
+                s = s.Replace(m.Value, ((char)ud).ToString());
             }
             return s;
         }
@@ -188,13 +193,17 @@ namespace System.Web
                         {
                             return null;
                         }
-                        if (str.Contains("."))
+                        if (str.Contains(".") || str.Contains("e"))
                         {
-                            return Double.Parse(str);
+                            return Double.Parse(str, CultureInfo.InvariantCulture);
                         }
-                        // Numbers without a '.' must fit in an int; larger values or exponents
-                        // throw.
-                        return int.Parse(str);
+                        // Numbers without a '.' or an exponent are ints, or longs when larger.
+                        int number;
+                        if (int.TryParse(str, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+                        {
+                            return number;
+                        }
+                        return long.Parse(str, CultureInfo.InvariantCulture);
                     }
                     throw new Exception("Parse number is error.");
             }

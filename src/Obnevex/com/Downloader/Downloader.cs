@@ -316,9 +316,9 @@ namespace Obnevex.com.Downloader {
             // The image key is the status name, so every status value's name must match a key set
             // on imageList1.
             item.ImageKey = task.Status.ToString();
-            // A paused or finished task frees a running slot, so the next waiting task is started
-            // right away.
-            if (task.Status == DownloadStatus.已暂停) {
+            // A paused, failed or finished task frees a running slot, so the next waiting task is
+            // started right away.
+            if (task.Status == DownloadStatus.已暂停 || task.Status == DownloadStatus.出错) {
                 ExecuteNext();
             } else if (task.Status == DownloadStatus.已完成) {
                 // Removal happens before ExecuteNext and IsFinishedAll, so a removed task is
