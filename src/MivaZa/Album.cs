@@ -97,7 +97,7 @@ namespace MivaZa
         {
             HttpProc.WebClient client = BaseUser.GetWebClient();
             client.Encoding = Encoding.UTF8;
-            return (Hashtable)JOSN.Decode(client.GetHtml(string.Format("http://hi.baidu.com/{0}/albumshow/list/{1}", BaseUser.UserDomain2, ID), fromCache));
+            return (Hashtable)JSON.Decode(client.GetHtml(string.Format("http://hi.baidu.com/{0}/albumshow/list/{1}", BaseUser.UserDomain2, ID), fromCache));
         }
 
         /// <summary>

@@ -278,7 +278,7 @@ namespace MivaZa
                 // Escaped slashes in the embedded JSON are undone before decoding so cover URLs
                 // come out as plain paths.
                 string str = m.Groups[1].Value.Replace(@"\/", "/");
-                Hashtable h1 = JOSN.Decode(str) as Hashtable;
+                Hashtable h1 = JSON.Decode(str) as Hashtable;
                 ArrayList alist = h1["userAlbumList"] as ArrayList;
 
                 foreach (Hashtable h in alist)
@@ -306,7 +306,7 @@ namespace MivaZa
             // The response is assumed to be wrapped in one character at each end, which is
             // stripped before decoding; a response shorter than two characters throws here.
             string s = client.RespHtml.Substring(1,client.RespHtml.Length-2);
-            object o = JOSN.Decode(s);
+            object o = JSON.Decode(s);
             ArrayList al = o as ArrayList;
             foreach (Hashtable h in al)
             {

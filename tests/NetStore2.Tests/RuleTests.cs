@@ -38,7 +38,7 @@ namespace NetStore2.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                Hashtable h = (Hashtable)JOSN.Decode("{\"album name\": \"\\ud83d\\ude00\", \"a:b\": 1588888888888, \"size\": 1.5, \"big\": 2e3}");
+                Hashtable h = (Hashtable)JSON.Decode("{\"album name\": \"\\ud83d\\ude00\", \"a:b\": 1588888888888, \"size\": 1.5, \"big\": 2e3}");
                 Assert.Equal("\U0001F600", h["album name"]);
                 Assert.Equal(1588888888888L, h["a:b"]);
                 Assert.Equal(1.5, h["size"]);

@@ -101,7 +101,7 @@ namespace MivaZa.TiebaAlbum
                 , "\"id\":\"([^\"]+)\",\"name\":\"([^\"]+)\"", RegexOptions.Singleline);
             // The regex match above is not used; the club list comes from the decoded "clubs"
             // array, and a duplicate id would make Add throw.
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             foreach (Hashtable t in ht["clubs"] as ArrayList) {
                 dic.Add(t["id"].ToString(), t["name"].ToString());
             }
@@ -124,7 +124,7 @@ namespace MivaZa.TiebaAlbum
             @"(_QZ_DATA\.entryList\[\d+-1\]=(.+?);)+", RegexOptions.Singleline);
             m.Success; m = m.NextMatch()) {
                 string str2 = m.Groups[2].Value;
-                Hashtable ht = JOSN.Decode(str2) as Hashtable;
+                Hashtable ht = JSON.Decode(str2) as Hashtable;
                 string tn = ht["name"].ToString();
                 string tl = ht["link"].ToString();
                 int membercount = Convert.ToInt32(ht["num"]);
@@ -187,7 +187,7 @@ namespace MivaZa.TiebaAlbum
             for (int n = 1; n <= page; n++) {
                 string url = string.Format("http://tieba.baidu.com/{0}/tupian/getAlbum/{1}/{2}", UrlEncode(tiebaName), UrlEncode(album.AlbumName), n);
                 string html = wc.GetHtml(url);
-                Hashtable ht = (Hashtable)JOSN.Decode(html);
+                Hashtable ht = (Hashtable)JSON.Decode(html);
                 // Album details are overwritten from every page; the last page fetched wins.
                 album.AlbumDescription = ht["albumDes"].ToString();
                 album.AlbumLastModifyDate = Convert.ToDateTime(ht["lastModified"]);
@@ -231,7 +231,7 @@ namespace MivaZa.TiebaAlbum
             string fmtPostData = "ct=51&kw={0}&an={1}&as={2}&c={3}&_=";
             string postData = string.Format(fmtPostData, HttpUtility.UrlEncode(tiebaName), HttpUtility.UrlEncode(albumName), HttpUtility.UrlEncode(albumDescription), sid);
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             // Success is only a resultNo equal to the string "0"; a missing key makes Equals throw
             // a NullReferenceException rather than the message below.
             if (ht != null && ht["resultNo"].Equals("0")) {
@@ -249,7 +249,7 @@ namespace MivaZa.TiebaAlbum
             string fmtPostData = "ct=52&kw={0}&an={1}&oan={2}&c={3}&_=&as={4}";
             string postData = string.Format(fmtPostData, HttpUtility.UrlEncode(tiebaName), HttpUtility.UrlEncode(albumName), HttpUtility.UrlEncode(oldAlbumName), sid, HttpUtility.UrlEncode(albumDescription));
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             if (ht != null && ht["resultNo"].Equals("0")) {
                 return;
             }
@@ -284,7 +284,7 @@ namespace MivaZa.TiebaAlbum
             string postData = string.Format(fmtPostData, HttpUtility.UrlEncode(tiebaName)
                 , HttpUtility.UrlEncode(albumName), picId, sid);
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             if (ht != null && ht["resultNo"].Equals("0")) {
                 return;
             }
@@ -303,7 +303,7 @@ namespace MivaZa.TiebaAlbum
                 , HttpUtility.UrlEncode(tiebaName)
                 , HttpUtility.UrlEncode(albumName), HttpUtility.UrlEncode(picName), picId, sid);
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             if (ht != null && ht["resultNo"].Equals("0")) {
                 return;
             }
@@ -326,7 +326,7 @@ namespace MivaZa.TiebaAlbum
                 , HttpUtility.UrlEncode(tiebaName)
                 , HttpUtility.UrlEncode(albumName), HttpUtility.UrlEncode(picName), picId, sid);
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             if (ht != null && ht["resultNo"].Equals("0")) {
                 return;
             }
@@ -346,7 +346,7 @@ namespace MivaZa.TiebaAlbum
                 , HttpUtility.UrlEncode(tiebaName), picId, sid
                 , HttpUtility.UrlEncode(albumName));
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             if (ht != null && ht["resultNo"].Equals("0")) {
                 return;
             }
@@ -368,7 +368,7 @@ namespace MivaZa.TiebaAlbum
                 , HttpUtility.UrlEncode(albumName)
                 , sid);
             wc.Post(url, postData);
-            Hashtable ht = JOSN.Decode(wc.RespHtml) as Hashtable;
+            Hashtable ht = JSON.Decode(wc.RespHtml) as Hashtable;
             if (ht != null && ht["resultNo"].Equals("0")) {
                 return;
             }

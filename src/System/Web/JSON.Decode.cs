@@ -8,13 +8,12 @@ using System.Globalization;
 
 namespace System.Web
 {
-    public class JOSN
+    public class JSON
     {
-        public static object Decode(string josn)
+        public static object Decode(string json)
         {
             // Parses one value from the start of the text; anything after it is ignored.
-            object obj = ReadValue(ref josn);
-            return obj;
+            return ReadValue(ref json);
         }
 
         public static string UCodeToString(string ucodes)
@@ -56,14 +55,14 @@ namespace System.Web
         //----------------------------------------------------------------------------------
         // 判断数组或对象后面是否还有数据值
         //----------------------------------------------------------------------------------
-        private static bool HasMoreMembers(ref string josn)
+        private static bool HasMoreMembers(ref string json)
         {
-            josn = josn.Trim();
+            json = json.Trim();
             // Throws IndexOutOfRange if the text is used up, i.e. the input ended before a closing
             // ']' or '}'.
-            if (josn[0] == ',')
+            if (json[0] == ',')
             {
-                josn = josn.Remove(0, 1);
+                json = json.Remove(0, 1);
                 return true;
             }
             else
@@ -75,18 +74,18 @@ namespace System.Web
         //----------------------------------------------------------------------------------
         // 读取名称
         //----------------------------------------------------------------------------------
-        private static string ReadName(ref string josn)
+        private static string ReadName(ref string json)
         {
-            josn = josn.Trim();
+            json = json.Trim();
             // A quoted name is read as a string, so spaces and colons inside the quotes are kept.
-            string quoted = josn[0] == '"' || josn[0] == '\'' ? (string)ReadValue(ref josn) : null;
-            int i = josn.IndexOf(':');
+            string quoted = json[0] == '"' || json[0] == '\'' ? (string)ReadValue(ref json) : null;
+            int i = json.IndexOf(':');
             if (i == -1)
             {
                 throw new Exception("Read name error.");
             }
-            string name = josn.Substring(0, i);
-            josn = josn.Remove(0, i + 1);
+            string name = json.Substring(0, i);
+            json = json.Remove(0, i + 1);
             // Whitespace and both kinds of quotes are stripped anywhere in an unquoted name.
             name = System.Text.RegularExpressions.Regex.Replace(name, "[\\s\"\']", "");
             return quoted ?? name;
@@ -96,13 +95,13 @@ namespace System.Web
         //----------------------------------------------------------------------------------
         // 解码HTML
         //----------------------------------------------------------------------------------
-        private static string HtmlDncode(string s)
+        private static string HtmlDecode(string s)
         {
             // Escaped backslashes split the text first and are joined back as single ones, so a
             // backslash they yield never starts another escape.
             if (s.Contains("\\\\"))
             {
-                return string.Join("\\", Array.ConvertAll(s.Split(new string[] { "\\\\" }, StringSplitOptions.None), HtmlDncode));
+                return string.Join("\\", Array.ConvertAll(s.Split(new string[] { "\\\\" }, StringSplitOptions.None), HtmlDecode));
             }
             s = s.Replace("\\'", "\'");
             s = s.Replace("\\\"", "\"");
@@ -126,10 +125,10 @@ namespace System.Web
         //----------------------------------------------------------------------------------
         // 读取值
         //----------------------------------------------------------------------------------
-        private static object ReadValue(ref string josn)
+        private static object ReadValue(ref string json)
         {
-            josn = josn.Trim();
-            char firstChar = josn[0];
+            json = json.Trim();
+            char firstChar = json[0];
             switch (firstChar)
             {
                 case '\'':
@@ -138,52 +137,52 @@ namespace System.Web
                         string str = null;
                         // Strings may use either single or double quotes; the same quote character
                         // must close them.
-                        int i = GetEndMatchedCharIndex(josn, firstChar);
-                        str = josn.Substring(1, i - 1);
-                        josn = josn.Remove(0, i + 1);
-                        str = HtmlDncode(str);
+                        int i = GetEndMatchedCharIndex(json, firstChar);
+                        str = json.Substring(1, i - 1);
+                        json = json.Remove(0, i + 1);
+                        str = HtmlDecode(str);
                         return str;
                     }
                 case '[': //如果为数组
-                    josn = josn.Remove(0, 1);
-                    josn = josn.Trim();
+                    json = json.Remove(0, 1);
+                    json = json.Trim();
                     ArrayList al = new ArrayList();
-                    if (josn[0] != ']')
+                    if (json[0] != ']')
                     {
                         do
                         {
-                            object va = ReadValue(ref josn);
+                            object va = ReadValue(ref json);
                             al.Add(va);
                         }
-                        while (HasMoreMembers(ref josn));
+                        while (HasMoreMembers(ref json));
                     }
-                    josn = josn.Remove(0, 1);
+                    json = json.Remove(0, 1);
                     return al;
                 case '{': //如果为对象
-                    josn = josn.Remove(0, 1);
-                    josn = josn.Trim();
+                    json = json.Remove(0, 1);
+                    json = json.Trim();
                     Hashtable ht = new Hashtable();
-                    if (josn[0] != '}')
+                    if (json[0] != '}')
                     {
                         do
                         {
-                            string na = ReadName(ref josn);
-                            object va = ReadValue(ref josn);
+                            string na = ReadName(ref json);
+                            object va = ReadValue(ref json);
                             // A repeated key makes Hashtable.Add throw.
                             ht.Add(na, va);
                         }
-                        while (HasMoreMembers(ref josn));
+                        while (HasMoreMembers(ref json));
                     }
-                    josn = josn.Remove(0, 1);
+                    json = json.Remove(0, 1);
                     return ht;
                 default:
                     // The character class allows letters of true, false and null, so one token
                     // covers numbers and literals; Parse then fails on mixed text such as "tn".
-                    Match m = Regex.Match(josn.ToLower(), @"^[+\-0-9truefalsn.]+");
+                    Match m = Regex.Match(json.ToLower(), @"^[+\-0-9truefalsn.]+");
                     if (m.Success)
                     {
                         string str = m.Value;
-                        josn = josn.Remove(0, str.Length);
+                        json = json.Remove(0, str.Length);
                         str = str.ToLower().Trim();
                         if (str == "true" || str == "false")
                         {
