@@ -183,7 +183,7 @@ namespace MivaZa
                 // never saved over it.
                 button_ok.Enabled = false;
                 textBox_desc.Text = "正在获取...";
-                ThreadPool.QueueUserWorkItem(new WaitCallback(LoadDescriptioinThreadProc));
+                ThreadPool.QueueUserWorkItem(new WaitCallback(LoadDescriptionThreadProc));
             }
         }
 
@@ -191,7 +191,7 @@ namespace MivaZa
         /// Runs on a pool thread; the result or a failure is always posted back, never touching
         /// controls here.
         /// </summary>
-        private void LoadDescriptioinThreadProc(object e)
+        private void LoadDescriptionThreadProc(object e)
         {
             try
             {

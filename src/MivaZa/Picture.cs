@@ -31,14 +31,14 @@ namespace MivaZa
                             //用目前的实现方式无法确定当前窗体是否有用 因此再次尝试下载试试
                             WebClient c = this.BaseAlbum.BaseUser.GetWebClient();
                             MemoryStream m = new MemoryStream(c.GetData(this.SUrl, true));
-                            System.Drawing.Image mage = System.Drawing.Image.FromStream(m);
+                            System.Drawing.Image image = System.Drawing.Image.FromStream(m);
                             thumbnailImage = new System.Drawing.Bitmap(200, 200);
                             // The image is centered on a 200x200 canvas. For example, 160x120 is
                             // drawn at 20,40. Larger images get negative offsets and are cropped.
-                            int x = (thumbnailImage.Width - mage.Width) / 2;
-                            int y = (thumbnailImage.Height - mage.Height) / 2;
+                            int x = (thumbnailImage.Width - image.Width) / 2;
+                            int y = (thumbnailImage.Height - image.Height) / 2;
                             System.Drawing.Graphics gc = System.Drawing.Graphics.FromImage(thumbnailImage);
-                            gc.DrawImage(mage, x, y, mage.Width, mage.Height);
+                            gc.DrawImage(image, x, y, image.Width, image.Height);
                             // The border is drawn at Width-1 and Height-1 so the right and bottom
                             // edges stay inside the bitmap.
                             using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(212, 208, 200)))
@@ -46,7 +46,7 @@ namespace MivaZa
                             gc.Dispose();
                             // The stream stays open until the image is drawn, since it may be
                             // decoded from the stream only then.
-                            mage.Dispose();
+                            image.Dispose();
                             m.Close();
                             break;
                         }

@@ -259,7 +259,7 @@ namespace MivaZa
         /// <summary>
         /// Filled only by GetAlbums(bool); GetAlbums2 does not update it.
         /// </summary>
-        List<Album> lastAlabums = new List<Album>();
+        List<Album> lastAlbums = new List<Album>();
         /// <summary>
         /// 获取所有的相册
         /// </summary>
@@ -294,7 +294,7 @@ namespace MivaZa
                 }
             }
             albumsCount = list.Count;
-            lastAlabums = list;
+            lastAlbums = list;
             return list.ToArray();
         }
         public Album[] GetAlbums2(bool fromCache)
@@ -332,7 +332,7 @@ namespace MivaZa
         /// </summary>
         public Album[] GetAlbums(bool fromCache,bool fromsobar)
         {
-            return lastAlabums.ToArray();
+            return lastAlbums.ToArray();
         }
         #endregion
 

@@ -21,7 +21,7 @@ namespace NetStore2
             downloader1.MaxRunningTaskCount = Settings.Default.MaxRunningTaskCount_Download;
             foreach (Picture pic in pics)
             {
-                string filename = Path.Combine(folder, Task.GetVaildFileName(pic.Name));
+                string filename = Path.Combine(folder, Task.GetValidFileName(pic.Name));
                 downloader1.AddTask(new Task(pic.LUrl, filename, pic.BaseAlbum.BaseUser.Cookie));
             }
         }

@@ -78,7 +78,7 @@ namespace NetStore2
             this.toolStripTextBox_address = new System.Windows.Forms.ToolStripTextBox();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButton_listMode = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton_thumnailMode = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton_thumbnailMode = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_slideMode = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_fileMode = new System.Windows.Forms.ToolStripButton();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -506,7 +506,7 @@ namespace NetStore2
             this.toolStripTextBox_address,
             this.toolStripSeparator5,
             this.toolStripButton_listMode,
-            this.toolStripButton_thumnailMode,
+            this.toolStripButton_thumbnailMode,
             this.toolStripButton_slideMode,
             this.toolStripButton_fileMode});
             this.toolStrip1.Location = new System.Drawing.Point(0, 25);
@@ -633,16 +633,16 @@ namespace NetStore2
             this.toolStripButton_listMode.Text = "列表模式";
             this.toolStripButton_listMode.Click += new System.EventHandler(this.ViewModeChanged);
             // 
-            // toolStripButton_thumnailMode
+            // toolStripButton_thumbnailMode
             // 
-            this.toolStripButton_thumnailMode.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton_thumnailMode.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_thumnailMode.Image")));
-            this.toolStripButton_thumnailMode.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton_thumnailMode.Name = "toolStripButton_thumnailMode";
-            this.toolStripButton_thumnailMode.Size = new System.Drawing.Size(28, 28);
-            this.toolStripButton_thumnailMode.Tag = "1";
-            this.toolStripButton_thumnailMode.Text = "缩略图模式";
-            this.toolStripButton_thumnailMode.Click += new System.EventHandler(this.ViewModeChanged);
+            this.toolStripButton_thumbnailMode.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButton_thumbnailMode.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton_thumbnailMode.Image")));
+            this.toolStripButton_thumbnailMode.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton_thumbnailMode.Name = "toolStripButton_thumbnailMode";
+            this.toolStripButton_thumbnailMode.Size = new System.Drawing.Size(28, 28);
+            this.toolStripButton_thumbnailMode.Tag = "1";
+            this.toolStripButton_thumbnailMode.Text = "缩略图模式";
+            this.toolStripButton_thumbnailMode.Click += new System.EventHandler(this.ViewModeChanged);
             // 
             // toolStripButton_slideMode
             // 
@@ -936,7 +936,7 @@ namespace NetStore2
         private System.Windows.Forms.ToolStripMenuItem refreshPicToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton toolStripButton_showOrHideUser;
         private System.Windows.Forms.ToolStripButton toolStripButton_listMode;
-        private System.Windows.Forms.ToolStripButton toolStripButton_thumnailMode;
+        private System.Windows.Forms.ToolStripButton toolStripButton_thumbnailMode;
         private System.Windows.Forms.ToolStripButton toolStripButton_slideMode;
         private System.Windows.Forms.ToolStripButton toolStripButton_fileMode;
         private System.Windows.Forms.ToolStripMenuItem 大图ToolStripMenuItem;

@@ -1299,7 +1299,7 @@ namespace NetStore2
         /// at once unless thumbnail view is active or when the list is empty. The timer calls it
         /// every 3000 ms, so items scrolled into view are picked up on a later tick.
         /// </summary>
-        private void LoadThumnailImages()
+        private void LoadThumbnailImages()
         {
             if (Settings.Default.CurView != View.ThumbnailImage) return;
             // is there something to work on
@@ -1328,7 +1328,7 @@ namespace NetStore2
                                 // creates a thumbnail based on the image location
                                 item.ImageKey = "loading";
 
-                                ThreadPool.QueueUserWorkItem(new WaitCallback(GetThumnailImage), item);
+                                ThreadPool.QueueUserWorkItem(new WaitCallback(GetThumbnailImage), item);
                             }
                         }
                     }
@@ -1366,7 +1366,7 @@ namespace NetStore2
         /// applies the image. Because the image is a local, the UI pass receives none from the
         /// worker pass, so on that pass the image is fetched again when the conditions hold.
         /// </summary>
-        private void GetThumnailImage(object e)
+        private void GetThumbnailImage(object e)
         {
             Image image = null;
             ListViewItem item = e as ListViewItem;
@@ -1381,7 +1381,7 @@ namespace NetStore2
             {
                 try
                 {
-                    this.Invoke(new WaitCallback(GetThumnailImage), e);
+                    this.Invoke(new WaitCallback(GetThumbnailImage), e);
                 }
                 catch(Exception) { }
             }
@@ -1420,7 +1420,7 @@ namespace NetStore2
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            this.LoadThumnailImages();
+            this.LoadThumbnailImages();
         }
 
         /// <summary>
@@ -1435,7 +1435,7 @@ namespace NetStore2
             {
                 case View.List:
                     this.toolStripButton_listMode.Checked = true;
-                    this.toolStripButton_thumnailMode.Checked = false;
+                    this.toolStripButton_thumbnailMode.Checked = false;
                     this.toolStripButton_slideMode.Checked = false;
                     this.toolStripButton_fileMode.Checked = false;
 
@@ -1451,7 +1451,7 @@ namespace NetStore2
                     break;
                 case View.ThumbnailImage:
                     this.toolStripButton_listMode.Checked = false;
-                    this.toolStripButton_thumnailMode.Checked = true;
+                    this.toolStripButton_thumbnailMode.Checked = true;
                     this.toolStripButton_slideMode.Checked = false;
                     this.toolStripButton_fileMode.Checked = false;
 
@@ -1460,11 +1460,11 @@ namespace NetStore2
                     this.listView1.Visible = true;
 
                     this.listView1.View = System.Windows.Forms.View.LargeIcon;
-                    LoadThumnailImages();
+                    LoadThumbnailImages();
                     break;
                 case View.Slide:
                     this.toolStripButton_listMode.Checked = false;
-                    this.toolStripButton_thumnailMode.Checked = false;
+                    this.toolStripButton_thumbnailMode.Checked = false;
                     this.toolStripButton_slideMode.Checked = true;
                     this.toolStripButton_fileMode.Checked = false;
 
@@ -1484,7 +1484,7 @@ namespace NetStore2
                     break;
                 case View.File:
                     this.toolStripButton_listMode.Checked = false;
-                    this.toolStripButton_thumnailMode.Checked = false;
+                    this.toolStripButton_thumbnailMode.Checked = false;
                     this.toolStripButton_slideMode.Checked = false;
                     this.toolStripButton_fileMode.Checked = true;
 
@@ -1506,8 +1506,8 @@ namespace NetStore2
         private void ViewModeChanged(object sender, EventArgs e)
         {
             ToolStripItem item = sender as ToolStripItem;
-            View viem = (View)Convert.ToInt32(item.Tag);
-            this.ChangeView(viem);
+            View view = (View)Convert.ToInt32(item.Tag);
+            this.ChangeView(view);
         }
 
         /// <summary>

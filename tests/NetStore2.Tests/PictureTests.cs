@@ -111,7 +111,7 @@ namespace NetStore2.Tests
             Ui.Run(ui =>
             {
                 OpenAlbum(ui, 3);
-                Click(main, "toolStripButton_thumnailMode");
+                Click(main, "toolStripButton_thumbnailMode");
                 Assert.Equal(System.Windows.Forms.View.LargeIcon, List.View);
                 Ui.WaitFor(() => List.Items.Cast<ListViewItem>().All(i => i.ImageKey == ((Picture)i.Tag).SUrl));
                 Assert.NotNull(Field<ImageList>(main, "LargeImageList").Images[List.Items[0].ImageKey]);

@@ -191,7 +191,7 @@ namespace NetStore2.Tests
                 ui.Then(Ui.Ok);
                 Click(main, "ToolStripMenuItem_deleteUser");
                 Assert.Null(Tree(main).Nodes["bob"]);
-                Click(main, "toolStripButton_thumnailMode");
+                Click(main, "toolStripButton_thumbnailMode");
                 main.Close();
 
                 // What Program.Main does after the window closes, then what a new start reads.
@@ -203,7 +203,7 @@ namespace NetStore2.Tests
                 Assert.Equal("alice", restored.Username);
                 main = OpenMain();
                 Assert.Equal("True", Tree(main).Nodes["alice"].ImageKey);
-                Assert.True(Field<ToolStripButton>(main, "toolStripButton_thumnailMode").Checked);
+                Assert.True(Field<ToolStripButton>(main, "toolStripButton_thumbnailMode").Checked);
                 Album album = NewAlbum(restored);
                 Assert.NotNull(album);
             });

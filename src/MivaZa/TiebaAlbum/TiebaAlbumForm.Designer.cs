@@ -688,7 +688,7 @@ namespace MivaZa.TiebaAlbum
 
                 foreach (Picture item in doubleBufferListView_pics.SelectedItems)
                 {
-                    string localPath = string.Format("{0}\\{1}\\{2}.jpg", MivaZa.G.FolderDlg.SelectedPath, Obnevex.com.Downloader.Task.GetVaildFileName(this.currentAlbum.AlbumName), Obnevex.com.Downloader.Task.GetVaildFileName(item.PicName));
+                    string localPath = string.Format("{0}\\{1}\\{2}.jpg", MivaZa.G.FolderDlg.SelectedPath, Obnevex.com.Downloader.Task.GetValidFileName(this.currentAlbum.AlbumName), Obnevex.com.Downloader.Task.GetValidFileName(item.PicName));
                     Obnevex.com.Downloader.Task task = new Obnevex.com.Downloader.Task(item.PicLURL, localPath, "");
                     this.downloader1.AddTask(task);
                 }
@@ -1349,7 +1349,7 @@ namespace MivaZa.TiebaAlbum
                         Picture[] pictures = task.Result as Picture[];
                         foreach (Picture pic in pictures)
                         {
-                            string localPath = string.Format("{0}\\{1}\\{2}.jpg", MivaZa.G.FolderDlg.SelectedPath, Obnevex.com.Downloader.Task.GetVaildFileName(pic.Album.AlbumName), Obnevex.com.Downloader.Task.GetVaildFileName(pic.PicName));
+                            string localPath = string.Format("{0}\\{1}\\{2}.jpg", MivaZa.G.FolderDlg.SelectedPath, Obnevex.com.Downloader.Task.GetValidFileName(pic.Album.AlbumName), Obnevex.com.Downloader.Task.GetValidFileName(pic.PicName));
                             Obnevex.com.Downloader.Task t = new Obnevex.com.Downloader.Task(pic.PicLURL, localPath, "");
                             this.downloader1.AddTask(t);
                         }

@@ -302,11 +302,11 @@ namespace Obnevex.com.Downloader
         /// </summary>
         /// <param name="filename">畇獄뎠츰</param>
         /// <returns></returns>
-        public static string GetVaildFileName(string filename)
+        public static string GetValidFileName(string filename)
         {
             // Each character invalid in a file name becomes '_'. For example, "a:b?" gives "a_b_".
-            char[] invaliditychars = System.IO.Path.GetInvalidFileNameChars();
-            foreach (Char c in invaliditychars)
+            char[] invalidChars = System.IO.Path.GetInvalidFileNameChars();
+            foreach (Char c in invalidChars)
             {
                 filename = filename.Replace(c, '_');
             }
