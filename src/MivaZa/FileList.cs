@@ -100,7 +100,7 @@ namespace MivaZa
 
                 pfi.Pic = pic;
 
-                NetFile nf; ;
+                NetFile nf;
 
                 // Pieces are grouped by pfi.ToString(), so every piece whose key matches is folded
                 // into one NetFile, however many uploads produced it.
@@ -391,8 +391,7 @@ namespace MivaZa
             // while logged in.
             string fileOff = "0";
 
-            Album fd = this.Folder as Album;
-            bool isLogin = fd.BaseUser.IsLogin;
+            bool isLogin = this.Folder.BaseUser.IsLogin;
 
             this.listView1.ContextMenuStrip = this.contextMenuStrip_file;
 
@@ -521,17 +520,16 @@ namespace MivaZa
             // warning that just the first 468 KB is downloadable.
             if (fi.PartsCount > 1)
             {
-                string text1 = string.Format("目前相册U盘只能分享小于{0:0}KB的文件，超过此大小只能下载文件开头的{0:0}KB。", 468);
-                MessageBox.Show(text1, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(string.Format("目前相册U盘只能分享小于{0:0}KB的文件，超过此大小只能下载文件开头的{0:0}KB。", 468), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             Picture pic = fi.PartFiles[0].Pic;
-            string Text2 = string.Format("http://soft.example/{0}/{1}/{2}", pic.BaseAlbum.BaseUser.UserDomain2, pic.ID, fi.Filename);
+            string url = string.Format("http://soft.example/{0}/{1}/{2}", pic.BaseAlbum.BaseUser.UserDomain2, pic.ID, fi.Filename);
 
             
             try
             {
-                Clipboard.SetText(Text2); //复制下载地址到剪贴板
+                Clipboard.SetText(url); //复制下载地址到剪贴板
                 MessageBox.Show("文件下载地址已复制到剪贴板。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)

@@ -65,9 +65,9 @@ namespace MivaZa
                         break;
                     }
 
-                    // Parts are fixed at 480000 bytes, so this is the byte offset just past the
-                    // part; e.g. PartNo 2 ends at 1440000.
-                    int index = 480000 * (part.PartNo + 1);
+                    // Parts are fixed at PartSize (480000) bytes, so this is the byte offset just
+                    // past the part; e.g. PartNo 2 ends at 1440000.
+                    int index = PartFileInfo.PartSize * (part.PartNo + 1);
                     // Parts ending before the requested start are skipped without downloading.
                     if (index >= startIndex)
                     {
@@ -77,7 +77,7 @@ namespace MivaZa
                         {
                             // Bytes of this part to skip to reach the start; e.g. start 1000000 in
                             // the part ending at 1440000 gives offset 40000.
-                            int offset = 480000 - (index - startIndex);
+                            int offset = PartFileInfo.PartSize - (index - startIndex);
                             client.Client.Send(data, offset, data.Length - offset, SocketFlags.None);
                             // Only the first sent part is trimmed; later parts go out whole.
                             startIndex = 0;

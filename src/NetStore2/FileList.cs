@@ -52,7 +52,7 @@ namespace NetStore2
                 return;
             }
 
-            Dictionary<DateTime, NetFile> list1 = new Dictionary<DateTime, NetFile>();
+            Dictionary<DateTime, NetFile> files = new Dictionary<DateTime, NetFile>();
             Picture[] pics = Folder.Pictures;
             foreach (Picture p1 in pics)
             {
@@ -61,14 +61,14 @@ namespace NetStore2
                 {
                     p.Pic = p1;
                     NetFile n = null;
-                    if (list1.ContainsKey(p.CreateDateTime))
+                    if (files.ContainsKey(p.CreateDateTime))
                     {
-                        n = list1[p.CreateDateTime];
+                        n = files[p.CreateDateTime];
                     }
                     else
                     {
                         n = new NetFile(p.Filename, p.Filesize, p.CreateDateTime);
-                        list1.Add(p.CreateDateTime, n);
+                        files.Add(p.CreateDateTime, n);
                     }
                     if (n.PartFiles[p.PartNo] == null)
                     {
@@ -83,7 +83,7 @@ namespace NetStore2
             }
             //显示列表
             listView1.Items.Clear();
-            foreach (NetFile n in list1.Values)
+            foreach (NetFile n in files.Values)
             {
                 string iconkey = "icon" + n.Extension;
                 ListViewItem item = listView1.Items.Add(n.Filename, n.Filename, iconkey);
@@ -156,8 +156,8 @@ namespace NetStore2
             NetFile netFile = new NetFile(openFileDialog.FileName, len, DateTime.Now);
             try
             {
-                Form_UploadFile form2 = new Form_UploadFile(this.Folder, netFile);
-                form2.ShowDialog();
+                Form_UploadFile frm = new Form_UploadFile(this.Folder, netFile);
+                frm.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -234,8 +234,7 @@ namespace NetStore2
                 return;
             }
             string tag = "0";//0空白 1点击文件
-            Album a = Folder;
-            bool isLogin = a.BaseUser.IsLogin;
+            bool isLogin = Folder.BaseUser.IsLogin;
             listView1.ContextMenuStrip = contextMenuStrip_file;
             ListViewItem li = listView1.GetItemAt(e.Location.X, e.Location.Y);
             if (li != null)

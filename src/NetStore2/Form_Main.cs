@@ -189,10 +189,10 @@ namespace NetStore2
         {
             item.DropDownItems.Clear();
 
-            Album[] array = curAlbum.BaseUser.Albums;
-            for (int i = 0; i < array.Length; i++)
+            Album[] albums = curAlbum.BaseUser.Albums;
+            for (int i = 0; i < albums.Length; i++)
             {
-                Album a = array[i];
+                Album a = albums[i];
                 if (!a.Equals(curAlbum))
                 {
                     ToolStripMenuItem menuItem = new ToolStripMenuItem(string.Format("{0}({1})", a.Name, a.PicCount));

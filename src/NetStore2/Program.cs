@@ -61,9 +61,9 @@ namespace NetStore2
                 DeleteFile(tempFile);
                 //等待运行中的实例结束
                 Thread.Sleep(3000);
-                string file1 = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
+                string processName = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
                 //判断是否有正在运行的实例
-                if (Process.GetProcessesByName(file1).Length > 1)
+                if (Process.GetProcessesByName(processName).Length > 1)
                 {
                     //有其他实例，不更新
                     return;

@@ -537,7 +537,7 @@ namespace Obnevex.com.Downloader {
         /// </summary>
         private void listView1_ItemActivate(object sender, EventArgs e) {
             if (listView1.SelectedItems.Count == 0) return;
-            ListViewItem item = listView1.SelectedItems[0] as ListViewItem;
+            ListViewItem item = listView1.SelectedItems[0];
             Task task = item.Tag as Task;
             if (task.Status == DownloadStatus.下载中 || task.Status == DownloadStatus.等待中) {
                 PauseSelectedTasks();
