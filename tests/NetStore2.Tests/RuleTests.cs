@@ -10,7 +10,7 @@ using Xunit;
 
 namespace NetStore2.Tests
 {
-    /// <summary>Rules that the jobs rest on, with the cases the job tests don't reach.</summary>
+    /// <summary>Part names, the service JSON, saved settings and service answers, with the cases the other tests don't reach.</summary>
     public class RuleTests : AppTest
     {
         [Fact]
