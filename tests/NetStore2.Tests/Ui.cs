@@ -174,32 +174,13 @@ namespace NetStore2.Tests
             };
         }
 
-        /// <summary>Chooses the folder in a folder dialog and confirms it. Now and then Mono's
-        /// dialog stays open after OK; it is then confirmed again and hidden a second later,
-        /// unless it has closed meanwhile.</summary>
+        /// <summary>Chooses the folder in a folder dialog and confirms it.</summary>
         public static Action<Form> Folder(string path)
         {
             return f =>
             {
                 Field<FolderBrowserDialog>(f, "owner").SelectedPath = path;
                 All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                System.Windows.Forms.Timer again = new System.Windows.Forms.Timer();
-                EventHandler closed = null;
-                closed = (s, e) =>
-                {
-                    f.VisibleChanged -= closed;
-                    again.Dispose();
-                };
-                f.VisibleChanged += closed;
-                again.Interval = 1000;
-                again.Tick += (s, e) =>
-                {
-                    closed(s, e);
-                    Field<FolderBrowserDialog>(f, "owner").SelectedPath = path;
-                    f.DialogResult = DialogResult.OK;
-                    f.Hide();
-                };
-                again.Start();
             };
         }
 
