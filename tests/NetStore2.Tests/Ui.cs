@@ -101,12 +101,25 @@ namespace NetStore2.Tests
                 if (seen[f] == DateTime.MaxValue || DateTime.Now - seen[f] < TimeSpan.FromMilliseconds(200))
                     continue;
                 seen[f] = DateTime.MaxValue;
+                // Forgotten as it hides, not at a later tick: a dialog kept for reuse, such as
+                // Form_Main's one folder dialog, may close and show again between two ticks and
+                // would then pass for answered.
+                f.VisibleChanged += Forget;
                 bool isMessage = f.GetType().Name == "MessageBoxForm";
                 if (isMessage)
                     Messages.Add(Field<string>(f, "msgbox_text"));
                 Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : isMessage ? Ok : Cancel;
                 f.BeginInvoke((MethodInvoker)(() => answer(f)));
             }
+        }
+
+        private void Forget(object sender, EventArgs e)
+        {
+            Form f = (Form)sender;
+            if (f.Visible)
+                return;
+            f.VisibleChanged -= Forget;
+            seen.Remove(f);
         }
 
         /// <summary>Pumps the UI thread until the condition holds.</summary>
